@@ -1,0 +1,11 @@
+/// <summary>
+/// Numbering starts at 1, so MEDIUM_RECTANGLE is 5 and 0 names nothing.
+/// </summary>
+public enum GADBannerSize
+{
+	BANNER = 1,
+	SMART_BANNER,
+	FULL_BANNER,
+	LEADERBOARD,
+	MEDIUM_RECTANGLE
+}
