@@ -130,7 +130,7 @@ public class WoodBlockItemPlaceController : MonoBehaviour {
 				break;
 				
 			case "Circle_Red":
-				go.GetComponent <UISprite> ().spriteName = "Circlee_Red_Inserted";
+				go.GetComponent <UISprite> ().spriteName = "Circle_Red_Inserted";
 				break;
 				
 			case "Circle_Green":
