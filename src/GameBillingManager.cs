@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public static class GameBillingManager {
 
-	public const string AD_FREE_SKU = "colorfulshapesadfree";
+	public const string AdFreeSKU = "colorfulshapesadfree";
 
 	public static bool isInited = false;
 
 	public static void init(){
-		SA_Singleton<AndroidInAppPurchaseManager>.instance.addProduct(AD_FREE_SKU);
+		SA_Singleton<AndroidInAppPurchaseManager>.instance.addProduct(AdFreeSKU);
 		SA_Singleton<AndroidInAppPurchaseManager>.instance.loadStore();
 		isInited = true;
 	}

@@ -60,14 +60,14 @@ public class ParentPanelTests : GameTest {
 		Program.Start();
 		OpenParentPanel();
 		Assert.Equal(0, PlayerPrefs.GetInt("AdFree"));
-		Assert.Contains("Billing: store loaded with " + GameBillingManager.AD_FREE_SKU, Printed());
+		Assert.Contains("Billing: store loaded with " + GameBillingManager.AdFreeSKU, Printed());
 
 		Click("RemoveAdsButton");
-		Assert.Contains("Billing: purchase of " + GameBillingManager.AD_FREE_SKU + " asked, nothing was paid", Printed());
+		Assert.Contains("Billing: purchase of " + GameBillingManager.AdFreeSKU + " asked, nothing was paid", Printed());
 		Assert.Equal(0, PlayerPrefs.GetInt("AdFree"));
 		Assert.True(GameObject.Find("RemoveAdsButton"));
 
-		SA_Singleton<AndroidInAppPurchaseManager>.instance.inventory.addPurchase(GameBillingManager.AD_FREE_SKU, GooglePurchaseState.PURCHASED);
+		SA_Singleton<AndroidInAppPurchaseManager>.instance.inventory.addPurchase(GameBillingManager.AdFreeSKU, GooglePurchaseState.PURCHASED);
 		Click("RemoveAdsButton");
 		Assert.Equal(1, PlayerPrefs.GetInt("AdFree"));
 		Assert.False(GameObject.Find("RemoveAdsButton"));
