@@ -144,7 +144,7 @@ public class MoveItemController : MonoBehaviour {
 		int trying = 0;
 		// Loops until a free spawn point is found (setting i to 1 ends it) or after 100 tries; if
 		// none is free, From and To stay null.
-		for(int i = 0; i < 1; i++){
+		for(int i = 0; i < 1;){
 			if(trying >= 100){
 				break;
 			}

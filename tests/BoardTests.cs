@@ -71,6 +71,18 @@ public class BoardTests : GameTest {
 	}
 
 	[Fact]
+	public void EachPartOfASplitHoleFliesToItsOwnSpawnPoint(){
+		Click("PlayButton");
+		Holes().Single().setWBIFragmentParts(4);
+		EngineHost.Run(4.1f);
+		var spawnPoints = GameObject.FindGameObjectsWithTag("MoveItemSpawnPoint").Select(s => s.transform.position).ToList();
+		var landed = Pieces().Select(p => p.transform.position).ToList();
+		Assert.Equal(4, landed.Count);
+		Assert.All(landed, position => Assert.Contains(position, spawnPoints));
+		Assert.Equal(4, landed.Distinct().Count());
+	}
+
+	[Fact]
 	public void AHoleRefusesAnotherShapeColourOrAFilledPartAndShowsItsFilledParts(){
 		Click("PlayButton");
 		EngineHost.Run(1.1f);
