@@ -92,10 +92,12 @@ public static class Program {
 	}
 
 	/// <summary>
-	/// Picks the piece up, moves it onto the target and lets go of it there.
+	/// Picks the piece up, holds it for a frame as a finger would, moves it onto the target and
+	/// lets go of it there.
 	/// </summary>
 	public static void Drag(GameObject piece, GameObject target){
 		Press(piece, true);
+		EngineHost.Frame();
 		Vector3 delta = target.transform.position - piece.transform.position;
 		piece.SendMessage("OnDrag", new Vector2(delta.x, delta.y));
 		piece.transform.position = target.transform.position;
@@ -139,7 +141,11 @@ public static class Program {
 		if(label){
 			line += " \"" + label.text + "\"";
 		}
-		Console.WriteLine(line + " " + t.position);
+		line += " " + t.position;
+		if(!t.localScale.Equals(new Vector3(1, 1, 1))){
+			line += " scale " + t.localScale;
+		}
+		Console.WriteLine(line);
 		for(int i = 0; i < t.childCount; i++){
 			Show(t.GetChild(i), depth + 1);
 		}

@@ -105,10 +105,20 @@ namespace UnityEngine {
 	}
 
 	public static class Screen {
+		static bool full;
+
 		/// <summary>
-		/// On Android, true is immersive mode: the navigation bar is hidden.
+		/// On Android, true is immersive mode: the navigation bar is hidden, printed each time.
 		/// </summary>
-		public static bool fullScreen { get; set; }
+		public static bool fullScreen {
+			get { return full; }
+			set {
+				full = value;
+				if(value){
+					Console.WriteLine("Navigation bar hidden");
+				}
+			}
+		}
 	}
 
 	public static class Handheld {
@@ -124,6 +134,9 @@ namespace UnityEngine {
 		public static float volume { get; set; } = 1;
 	}
 
+	/// <summary>
+	/// Plays at the listener's volume: at 0 a played sound is printed as not heard.
+	/// </summary>
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
 		public bool playOnAwake = true;
@@ -134,7 +147,7 @@ namespace UnityEngine {
 
 		public void Play(){
 			isPlaying = true;
-			Console.WriteLine("Play sound: " + clip.name);
+			Console.WriteLine("Play sound: " + clip.name + Muted());
 		}
 
 		public void Stop(){
@@ -142,7 +155,11 @@ namespace UnityEngine {
 		}
 
 		public void PlayOneShot(AudioClip oneShot){
-			Console.WriteLine("Play sound once: " + oneShot.name);
+			Console.WriteLine("Play sound once: " + oneShot.name + Muted());
+		}
+
+		static string Muted(){
+			return AudioListener.volume == 0 ? " (muted)" : "";
 		}
 	}
 
