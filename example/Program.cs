@@ -84,7 +84,7 @@ public static class Program {
 		Press(go, true);
 		EngineHost.Run(seconds);
 		Press(go, false);
-		EngineHost.FlushDestroys();
+		EngineHost.Frame();
 	}
 
 	public static void Press(GameObject go, bool isDown){

@@ -77,7 +77,9 @@ public static class Scene {
 		Sprite(piece, "");
 		piece.AddComponent<MoveItemController>().AC_ItemOnMove = Clip("ItemOnMove");
 		piece.AddComponent<UIDragDropItem>();
-		Sprite(Make("ShadowSoft", piece), "");
+		GameObject shadowSoft = Make("ShadowSoft", piece);
+		shadowSoft.transform.localScale = new Vector3(0, 0, 0);
+		Sprite(shadowSoft, "");
 		Sprite(Make("ShadowHard", piece), "");
 		woodBlock.MoveItemPrefab = piece;
 
