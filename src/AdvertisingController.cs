@@ -127,11 +127,12 @@ public class AdvertisingController : MonoBehaviour
 	        {
 		    	// Fallback order is the Facebook interstitial, then the AdMob interstitial, then a
 		    	// Unity Ads video. The flag is cleared right after showing so the same Facebook ad
-		    	// is not shown twice.
+		    	// is not shown twice, and the next one is requested.
 		    	if (FacebookAdReady)
 	            {
 	                interstitialAd.Show();
 	                FacebookAdReady = false;
+	                interstitialAd.LoadAd();
 	            }
 	            else if (AdMobLoaded)
 	            {
@@ -198,11 +199,16 @@ public class AdvertisingController : MonoBehaviour
 				    registerdBanners.Add(sceneBannerId, banner);
 			    }
 			    
-			    // A banner that is still loading is not shown here.
+			    // A banner that is still loading shows itself when the load completes, even if
+			    // HideBanner stopped that before.
 			    if (banner.IsLoaded && !banner.IsOnScreen)
 			    {
 				    banner.Show();
 				    
+			    }
+			    else if (!banner.IsLoaded)
+			    {
+				    banner.ShowOnLoad = true;
 			    }
 		    }
 		    

@@ -39,6 +39,8 @@ public class AdTests : GameTest {
 		Assert.Contains("event Advertising / UnityAds / RewardedVideoCompleted / 1", printed);
 		EngineHost.Frame();
 		ShowAdvertising();
+		Assert.Contains("Audience Network: interstitial", Printed());
+		ShowAdvertising();
 		Assert.Contains("AdMob: interstitial", Printed());
 	}
 

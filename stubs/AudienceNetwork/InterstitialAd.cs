@@ -1,4 +1,5 @@
-// Stand-in for Audience Network's interstitial ad: it loads at once, and showing it is printed.
+// Stand-in for Audience Network's interstitial ad: it loads on the next frame of the object it is
+// registered with, and showing it is printed.
 using UnityEngine;
 
 namespace AudienceNetwork {
@@ -10,19 +11,22 @@ namespace AudienceNetwork {
 		public FBInterstitialAdBridgeErrorCallback InterstitialAdDidFailWithError;
 
 		readonly string placementId;
+		InterstitialAdLoader loader;
 
 		public InterstitialAd(string placementId){
 			this.placementId = placementId;
 		}
 
 		/// <summary>
-		/// The SDK ties its callbacks to the object; here there is nothing to tie.
+		/// Ties the ad to the object, whose frames report its loads.
 		/// </summary>
 		public void Register(GameObject gameObject){
+			loader = gameObject.AddComponent<InterstitialAdLoader>();
+			loader.ad = this;
 		}
 
 		public void LoadAd(){
-			InterstitialAdDidLoad?.Invoke();
+			loader.loadFrame = Time.frameCount + 1;
 		}
 
 		public void Show(){
@@ -31,6 +35,21 @@ namespace AudienceNetwork {
 		}
 
 		public void Dispose(){
+		}
+	}
+
+	/// <summary>
+	/// Reports a requested load on the frame after the request.
+	/// </summary>
+	public class InterstitialAdLoader : MonoBehaviour {
+		internal InterstitialAd ad;
+		internal int loadFrame = -1;
+
+		void Update(){
+			if(loadFrame >= 0 && Time.frameCount >= loadFrame){
+				loadFrame = -1;
+				ad.InterstitialAdDidLoad?.Invoke();
+			}
 		}
 	}
 }
